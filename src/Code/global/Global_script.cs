@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Global_script : MonoBehaviour {
+	public string previousScene;
+	public int currentScore;
+	
+	void Start ()
+	{
+		DontDestroyOnLoad(gameObject);
+	}
+}
