@@ -96,6 +96,7 @@ public class ClickController_script : MonoBehaviour {
 		
 		GUIScore_script GUIScore = GameObject.Find("ScoreGUI_object").GetComponent<GUIScore_script>();
 		GUIScore.addScore();
+		GameObject.Find("MainGUI_object").GetComponent<GUICountdown_script>().countStart = true;
 		
 	}
 }

@@ -25,6 +25,7 @@ public class GUIShowScore_script : MonoBehaviour {
 		Global_script Global = GameObject.Find("Global_object").GetComponent<Global_script>();
 		score = Global.currentScore;
 		
+		if (Global.previousScene == "Game_scene")
 		for(int i = 1; i <= 10; i++)
 		{
 			if ((PlayerPrefs.GetInt("highscorePos" + (i)) <= score))
