@@ -70,9 +70,10 @@ public static class Example
 		foreach (GameObject o in Application.scene)
 		{
 			SpriteRenderer sprite = o.GetComponent<SpriteRenderer>();
+			if (sprite == null)
+				continue;
 			Vector2 p = ScreenPoint(o.transform.position);
-			if (sprite != null)
-				System.Console.WriteLine($"{o.name} at {p.x:F0},{p.y:F0} turn {o.transform.eulerAngles.z:F0} colour {sprite.color.r:F2},{sprite.color.g:F2},{sprite.color.b:F2}");
+			System.Console.WriteLine($"{o.name} at {p.x:F0},{p.y:F0} turn {o.transform.eulerAngles.z:F0} colour {sprite.color.r:F2},{sprite.color.g:F2},{sprite.color.b:F2}");
 		}
 	}
 
