@@ -10,15 +10,15 @@ public class GUIScoreButtons_script : MonoBehaviour {
 	//height of the buttons
 	public float h;
 	
-	private string prevScene;
+	private string playButtonLabel;
 	
 	void Start()
 	{
 		Global_script Global = GameObject.Find("Global_object").GetComponent<Global_script>();
 		if (Global.previousScene == "Game_scene")
-			prevScene = "Again";
+			playButtonLabel = "Again";
 		if (Global.previousScene == "Main_scene")
-			prevScene = "Play";
+			playButtonLabel = "Play";
 	}
 	
 	void OnGUI () 
@@ -42,7 +42,7 @@ public class GUIScoreButtons_script : MonoBehaviour {
 		rect2.width = Screen.width * w;
 		rect2.height = Screen.height * h;   
 		
-		if (GUI.Button(rect1, prevScene, skin1.customStyles[0])) 
+		if (GUI.Button(rect1, playButtonLabel, skin1.customStyles[0])) 
 		{
 			Application.LoadLevel("Game_scene");
 		}
