@@ -37,12 +37,12 @@ public class MenuBallController_script : MonoBehaviour {
 	 
 	 float rightBorder = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, dist)).x - 1;
 	 
-	 float topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, dist)).y + 1;
+	 float bottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, dist)).y + 1;
 	 
-	 float bottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, dist)).y - 1;
+	 float topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, dist)).y - 1;
 	 
 	 if (Application.loadedLevelName == "Main_scene")
-		transform.position = new Vector3(Random.Range(leftBorder,rightBorder), Random.Range(bottomBorder,topBorder), 0);
+		transform.position = new Vector3(Random.Range(leftBorder,rightBorder), Random.Range(topBorder,bottomBorder), 0);
 	 transform.eulerAngles = new Vector3(0, 0, Random.Range(0, 360));
 	 SpriteRenderer renderer = transform.GetComponent<SpriteRenderer>();
 	 renderer.color = new Color(1, Random.Range(0.67f, 1),Random.Range(0f, 1f));
