@@ -35,24 +35,24 @@ public class GUIInfo_script : MonoBehaviour
 		GUI.DrawTexture(new Rect(Screen.width*0.01F, Screen.height*0.01F, Screen.width*0.97F, Screen.height*2.47F), myTexture, ScaleMode.StretchToFill, true);
 
 		
-		Rect rect7 = new Rect();
-		rect7.x = ((Screen.width*0.5F)/2) - Screen.width/4;
-		rect7.y = ((Screen.height*0.825F)/2) + (Screen.height*1.53F);
-		rect7.width = Screen.width*0.5F;
-		rect7.height = Screen.height*0.175F; 
-		if (GUI.Button(rect7, "Play", skin1.customStyles[1])) 
+		Rect playRect = new Rect();
+		playRect.x = ((Screen.width*0.5F)/2) - Screen.width/4;
+		playRect.y = ((Screen.height*0.825F)/2) + (Screen.height*1.53F);
+		playRect.width = Screen.width*0.5F;
+		playRect.height = Screen.height*0.175F; 
+		if (GUI.Button(playRect, "Play", skin1.customStyles[1])) 
 			{
 			Global_script Global = GameObject.Find("Global_object").GetComponent<Global_script>();
             Global.previousScene = "Info_scene";
 			Application.LoadLevel("Game_scene");
 			}
 		
-		Rect rect8 = new Rect();
-		rect8.x = ((Screen.width*0.5F)/2) + Screen.width/4;
-		rect8.y = ((Screen.height*0.825F)/2) + (Screen.height*1.53F);
-		rect8.width = Screen.width*0.5F;
-		rect8.height = Screen.height*0.175F; 
-		if (GUI.Button(rect8, "Main", skin1.customStyles[1])) 
+		Rect mainRect = new Rect();
+		mainRect.x = ((Screen.width*0.5F)/2) + Screen.width/4;
+		mainRect.y = ((Screen.height*0.825F)/2) + (Screen.height*1.53F);
+		mainRect.width = Screen.width*0.5F;
+		mainRect.height = Screen.height*0.175F; 
+		if (GUI.Button(mainRect, "Main", skin1.customStyles[1])) 
 		{
 			Global_script Global = GameObject.Find("Global_object").GetComponent<Global_script>();
             Global.previousScene = "Info_scene";
