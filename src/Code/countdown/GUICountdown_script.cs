@@ -28,8 +28,8 @@ public class GUICountdown_script : MonoBehaviour {
 				{
 					if (guiText.color == Color.white)
 						guiText.color = new Color(0.04F, 0.298F, 1);
-					if (score.guiText.color == Color.white)
-						score.guiText.color = new Color(0.04F, 0.298F, 1);
+					if (score.color == Color.white)
+						score.color = new Color(0.04F, 0.298F, 1);
 					myTime -= Time.deltaTime;
 					guiText.text = myTime.ToString("F3");
 				}
@@ -39,8 +39,8 @@ public class GUICountdown_script : MonoBehaviour {
 					guiText.text = "TIME!";
 					ClickController_script ClickController = GameObject.Find("ClickControl_object").GetComponent<ClickController_script>();		
 					ClickController.touchedBackground();
-					if (score.guiText.color != Color.white)
-					score.guiText.color = Color.white;
+					if (score.color != Color.white)
+					score.color = Color.white;
 				}
 			}
 			else
@@ -49,15 +49,14 @@ public class GUICountdown_script : MonoBehaviour {
 				guiText.text = "STOP!";
 				ClickController_script ClickController = GameObject.Find("ClickControl_object").GetComponent<ClickController_script>();		
 				ClickController.touchedBackground();
-				if (score.guiText.color != Color.white)
-				score.guiText.color = Color.white;
+				if (score.color != Color.white)
+				score.color = Color.white;
 			}
 		}
 		else
 		{
 			guiText.color = Color.white;
 			guiText.text = myTime.ToString("F3");
-			GUIText score = GameObject.Find("ScoreGUI_object").GetComponent<GUIText>();
 			score.color = Color.white;
 		}
 	}		
